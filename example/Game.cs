@@ -195,6 +195,7 @@ public static class Game
         GameObject controllerObject = Obj("GameController");
         controllerObject.tag = "GameController";
         Controller controller = controllerObject.AddComponent<Controller>();
+        controller.PartNames = PartNames;
         controllerObject.AddComponent<CheckDamage>();
         ChangeTexture textures = controllerObject.AddComponent<ChangeTexture>();
         CheckPartClick partClick = controllerObject.AddComponent<CheckPartClick>();

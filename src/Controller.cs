@@ -7,6 +7,10 @@ using UnityEngine.UI;
 /// </summary>
 public class Controller : MonoBehaviour
 {
+    /// <summary>
+    /// The part name for each objective value, spelt as CheckDamage's switches spell it.
+    /// </summary>
+    public string[] PartNames;
     public string PartCheck;
     public GameObject partChangeBtn;
     public Text DamageTxt;
@@ -24,6 +28,40 @@ public class Controller : MonoBehaviour
     public Animator SeatRightAnimator;
     public Animator SteeringAnimator;
     public Animator MirrorAnimator;
+
+    CheckDamage checkDamage;
+    CheckPartClick checkPartClick;
+    int objective;
+
+    void Start()
+    {
+        checkDamage = GetComponent<CheckDamage>();
+        checkPartClick = GetComponent<CheckPartClick>();
+        checkPartClick.InstrucSet();
+        PartCheck = PartNames[GameManager.Instance.InstVal[0]];
+    }
+
+    /// <summary>
+    /// The Check button: tints the current part red or green and shows its reading.
+    /// </summary>
+    public void CheckPart()
+    {
+        checkDamage.CheckPartsDamage(PartCheck);
+    }
+
+    /// <summary>
+    /// partChangeBtn: changes the current part, ticks its objective and moves on to the next one's
+    /// part, or to none after the last.
+    /// </summary>
+    public void ChangePart()
+    {
+        int[] objectives = GameManager.Instance.InstVal;
+        checkDamage.SetDamage(PartCheck);
+        checkPartClick.CheckList(objectives[objective]);
+        partChangeBtn.SetActive(false);
+        objective++;
+        PartCheck = objective < objectives.Length ? PartNames[objectives[objective]] : null;
+    }
 
     public void ShowDamageTxt(int damage)
     {

@@ -93,7 +93,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToList())
             {
                 MethodInfo m = b.GetType().GetMethods(Engine.Any).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (value is null ? 0 : 1));
-                m?.Invoke(b, Engine.Any | BindingFlags.DoNotWrapExceptions, null, value is null ? null : new[] { value }, null);
+                Engine.Invoke(m, b, value is null ? null : new[] { value });
                 received |= m is not null;
             }
             if (!received) Engine.Show("SendMessage " + method + " has no receiver on " + name);
@@ -453,8 +453,14 @@ namespace UnityEngine
 
         static bool Live(MonoBehaviour b) => !b.destroyed && b.gameObject.activeInHierarchy;
 
-        static void Call(MonoBehaviour b, string method) =>
-            b.GetType().GetMethod(method, Any, Type.EmptyTypes)?.Invoke(b, Any | BindingFlags.DoNotWrapExceptions, null, null, null);
+        static void Call(MonoBehaviour b, string method) => Invoke(b.GetType().GetMethod(method, Any, Type.EmptyTypes), b, null);
+
+        /// <summary>As in the engine, a script's exception is printed and the game goes on.</summary>
+        internal static void Invoke(MethodInfo method, MonoBehaviour b, object[] args)
+        {
+            try { method?.Invoke(b, Any | BindingFlags.DoNotWrapExceptions, null, args, null); }
+            catch (Exception e) { Show(e.GetType().Name + " in " + b.GetType().Name + "." + method.Name + ": " + e.Message); }
+        }
 
         internal static void Wake(MonoBehaviour b)
         {

@@ -24,7 +24,12 @@ public abstract class Play : IDisposable
         Game.Start();
     }
 
-    public void Dispose() => File.Delete(PlayerPrefs.Location);
+    /// <summary>No script may have thrown.</summary>
+    public void Dispose()
+    {
+        File.Delete(PlayerPrefs.Location);
+        Assert.DoesNotContain(Shown, line => line.Contains("Exception in "));
+    }
 
     protected static void Do(params string[] lines)
     {

@@ -137,6 +137,8 @@ public static class Game
         GameObject rateUs = Obj("RateUs", null, false);
         RatingDialog rating = Add<RatingDialog>("RatingDialog");
         rating.RateUsDilog = rateUs;
+        rating.MailAddress = "feedback@example.com";
+        rating.MailSubject = "Garage game feedback";
 
         ExitDialog exit = Add<ExitDialog>("ExitDialog", null, false);
         exit._adsImage = Add<Image>("AdImage", exit.transform);

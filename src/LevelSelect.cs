@@ -26,6 +26,7 @@ public class LevelSelect : MonoBehaviour
     private void Start()
     {
         ChangeImage();
+        LevelStatus();
         FillBar.value = 0;
         // Restores normal time in case the previous scene left it paused.
         Time.timeScale = 1;

@@ -14,6 +14,9 @@ public class RatingDialog : MonoBehaviour {
 	public const int RATING_RESPONSE_LATER = 2;
 	public const int RATING_RESPONSE_NO  = 3;
 	public GameObject RateUsDilog;
+	[Header("Feedback Mail")]
+	public string MailAddress;
+	public string MailSubject;
 
 	private static Dictionary<string,int> ds;
 
@@ -74,6 +77,7 @@ public class RatingDialog : MonoBehaviour {
 
 	public void SendMail()
 	{
+		Application.OpenURL("mailto:" + MailAddress + "?subject=" + MyEscapeURL(MailSubject));
 	}
 
 	private string MyEscapeURL (string url)

@@ -136,4 +136,27 @@ public class MenuTests : Play
         Assert.Contains("open URL market://search?q=pub:Example", Shown);
         Assert.True(Engine.HasQuit);
     }
+
+    [Fact]
+    public void NoAnswerStoresItAndOpensTheFeedbackMail()
+    {
+        ToMenu();
+        Do("load 1", "load 1", "RatingDialog.eventHandler no");
+        Assert.False(Find<MainMenu>("MainMenu").RateUs.activeSelf);
+        Assert.Equal(RatingDialog.RATING_RESPONSE_NO, PlayerPrefs.GetInt(RatingDialog.PREF_RATING_RESPONSE));
+        Assert.Contains("open URL mailto:feedback@example.com?subject=Garage%20game%20feedback", Shown);
+    }
+
+    [Fact]
+    public void LevelButtonsLockFromTheSavedLevelOnlyWhileLocked()
+    {
+        PlayerPrefs.SetInt("Level", 3);
+        Engine.Load(1);
+        LevelSelect select = Find<LevelSelect>("LevelSelect");
+        select.Locked = true;
+        Engine.Frame();
+        Assert.Equal(Enumerable.Range(0, 10).Select(i => i < 3), select.LevelButtons.Select(b => b.interactable));
+        Do("load 1");
+        Assert.All(Find<LevelSelect>("LevelSelect").LevelButtons, b => Assert.True(b.interactable));
+    }
 }

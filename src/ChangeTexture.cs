@@ -151,12 +151,12 @@ public class ChangeTexture : MonoBehaviour {
     {
         // Transparent tint: alpha 0.2 for red and green results and 0.35 for the dark normal
         // state.
-        windscreenMaterial.color = new Color(255, 0, 0, 0.2f);
+        windscreenMaterial.color = new Color(1, 0, 0, 0.2f);
 
     }
     public void windscreenGreen()
     {
-        windscreenMaterial.color = new Color(0, 255, 0, 0.2f);
+        windscreenMaterial.color = new Color(0, 1, 0, 0.2f);
 
     }
 
@@ -306,12 +306,12 @@ public class ChangeTexture : MonoBehaviour {
     public void MirrorRed()
     {
         // Uses the same alphas as the windscreen: 0.2 for results and 0.35 for normal.
-        MirrorMaterial.color = new Color(255, 0, 0, 0.2f);
+        MirrorMaterial.color = new Color(1, 0, 0, 0.2f);
 
     }
     public void MirrorGreen()
     {
-        MirrorMaterial.color = new Color(0, 255, 0, 0.2f);
+        MirrorMaterial.color = new Color(0, 1, 0, 0.2f);
 
     }
 

@@ -12,7 +12,7 @@ public class CubeSelect : MonoBehaviour {
 	}
 
 	// Unsubscribe
-	void OnDestroy(){		
+	void OnDisable(){		
 		EasyTouch.On_SimpleTap -= On_SimpleTap;
 	}
 

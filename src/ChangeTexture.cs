@@ -324,7 +324,7 @@ public class ChangeTexture : MonoBehaviour {
 
     public void SteeringRed()
     {
-        Redmaterial(SteeringMaterial);
+        RedMaterial(SteeringMaterial);
     }
 
     public void SteeringGreen()
@@ -339,12 +339,12 @@ public class ChangeTexture : MonoBehaviour {
         Steering_M.material = SteeringMaterial;
     }
 
-    private void Redmaterial(Material mR )
+    private void RedMaterial(Material material)
     {
         Steering_M.material = Red_Material;
     }
 
-    private void GreenMaterial(Material MG)
+    private void GreenMaterial(Material material)
     {
         Steering_M.material = Green_Material;
     }

@@ -26,13 +26,13 @@ public class CheckDamage : MonoBehaviour {
 	/// Returns true only when the reading lies strictly between 0 and 100. A reading of exactly 0
 	/// or 100 counts as sound and gets the green texture.
 	/// </summary>
-	public bool CheckPartsDamage (string slectedPart) {
+	public bool CheckPartsDamage (string selectedPart) {
 		int damage = 0;
 		bool isBroken = false;
 		// A null name returns false before any texture change or damage text.
-		if (slectedPart == null)
+		if (selectedPart == null)
 			return isBroken;
-		switch (slectedPart) {
+		switch (selectedPart) {
 		// All four tire cases use the same pair of tire texture calls rather than one pair per
 		// wheel.
 		case "Tires_Front_Left":
@@ -251,9 +251,9 @@ public class CheckDamage : MonoBehaviour {
 	/// Repairing writes 100, which CheckPartsDamage treats as sound, and switches the part to its
 	/// normal texture. An unmatched name changes nothing.
 	/// </summary>
-	public void SetDamage(string slectedPart){
-		Debug.Log ("ddd " + slectedPart);
-		switch (slectedPart) {
+	public void SetDamage(string selectedPart){
+		Debug.Log ("ddd " + selectedPart);
+		switch (selectedPart) {
 		case "Door":
 			Texture_script.DoorNormal ();
 			busScript.SetDoor (100);

@@ -52,23 +52,23 @@ public class CheckPartClick : MonoBehaviour {
 
 	void Update () {}
 
-	public void OnPartsClick(string p){
+	public void OnPartsClick(string part){
 		// One clicked light or seat name accepts either side, so "F_Light" matches both front
 		// lights.
-		if ((contScript.PartCheck == "FrontLight_Left" || contScript.PartCheck == "FrontLight_Right") && p == "F_Light") {
+		if ((contScript.PartCheck == "FrontLight_Left" || contScript.PartCheck == "FrontLight_Right") && part == "F_Light") {
 			contScript.partChangeBtn.SetActive (true);
 			WrongPartText.SetActive (false);
-		}else if ((contScript.PartCheck == "BackLight_Left" || contScript.PartCheck == "BackLight_Right") && p == "B_Light") {
+		}else if ((contScript.PartCheck == "BackLight_Left" || contScript.PartCheck == "BackLight_Right") && part == "B_Light") {
 			contScript.partChangeBtn.SetActive (true);
 			WrongPartText.SetActive (false);
-		}else if ((contScript.PartCheck == "Seats_Left" || contScript.PartCheck == "Seats_Right") && p == "Seats") {
+		}else if ((contScript.PartCheck == "Seats_Left" || contScript.PartCheck == "Seats_Right") && part == "Seats") {
 			contScript.partChangeBtn.SetActive (true);
 			WrongPartText.SetActive (false);
 		}
 		else{
 			// Any other click must equal PartCheck exactly. A mismatch hides the change button and
 			// shows the wrong-part text.
-			if (contScript.PartCheck == p) {
+			if (contScript.PartCheck == part) {
 				contScript.partChangeBtn.SetActive (true);
 				WrongPartText.SetActive (false);
 			} else {

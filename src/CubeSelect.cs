@@ -26,14 +26,14 @@ public class CubeSelect : MonoBehaviour {
 		// Only objects named exactly "Cube" react. The previously picked cube goes back to its
 		// base colour before the new one turns red.
 		if (gesture.pickedObject != null && gesture.pickedObject.name == "Cube"){
-			ResteColor();
+			ResetColor();
 			cube = gesture.pickedObject;
 			cube.GetComponent<Renderer>().material.color = Color.red;
 
 		}
 	}
 
-	private void ResteColor(){
+	private void ResetColor(){
 		if (cube != null){
 			cube.GetComponent<Renderer>().material.color = new Color( 60f/255f, 143f/255f, 201f/255f);
 		}

@@ -108,7 +108,7 @@ public class LevelSelect : MonoBehaviour
         }
     }
 
-    int ChosseCustomer;
+    int ChosenCustomer;
     public GameObject ConnfirmObj;
     public GameObject Back_Btn;
     public MainMenu MenuObj;
@@ -119,7 +119,7 @@ public class LevelSelect : MonoBehaviour
     /// </summary>
     public void Cust_Select(int Val)
     {
-        ChosseCustomer = Val;
+        ChosenCustomer = Val;
         ConnfirmObj.SetActive(true);
 
     }
@@ -131,8 +131,8 @@ public class LevelSelect : MonoBehaviour
 
     public void Customer_Call_Select()
     {
-        // ChosseCustomer must index Customer, and that entry needs a Customer component.
-        Customer[ChosseCustomer].GetComponent<Customer>().SelectMeDone();
+        // ChosenCustomer must index Customer, and that entry needs a Customer component.
+        Customer[ChosenCustomer].GetComponent<Customer>().SelectMeDone();
         PlayLevel(1);
     }
 

@@ -22,7 +22,7 @@ public class RatingDialog : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		HideDilaog ();
+		HideDialog ();
 		
 		// Each Start counts as one play. The counter goes back to 0 whenever the dialog is shown.
 		int no_of_times_played = PlayerPrefs.GetInt(PREF_NO_OF_TIMES_PLAYED, 0)+1;
@@ -32,24 +32,24 @@ public class RatingDialog : MonoBehaviour {
 		// stored answer the "later" rule applies, so a first install sees the prompt on the third
 		// Start.
 		if (PlayerPrefs.GetInt(PREF_RATING_RESPONSE,RATING_RESPONSE_LATER) == RATING_RESPONSE_RATEUS && no_of_times_played == 10) {
-			showDilaog();
+			ShowDialog();
 			PlayerPrefs.SetInt(PREF_NO_OF_TIMES_PLAYED,0);
 		}
 		else if (PlayerPrefs.GetInt(PREF_RATING_RESPONSE,RATING_RESPONSE_LATER) == RATING_RESPONSE_LATER && no_of_times_played == 3) {
-			showDilaog();
+			ShowDialog();
 			PlayerPrefs.SetInt(PREF_NO_OF_TIMES_PLAYED,0);
 		}
 		else if (PlayerPrefs.GetInt(PREF_RATING_RESPONSE,RATING_RESPONSE_LATER) == RATING_RESPONSE_NO && no_of_times_played == 6) {
-			showDilaog();
+			ShowDialog();
 			PlayerPrefs.SetInt(PREF_NO_OF_TIMES_PLAYED,0);
 		}
 	}
 
-	void showDilaog(){
+	void ShowDialog(){
 		RateUsDilog.SetActive (true);
 	}
 
-	void HideDilaog(){
+	void HideDialog(){
 		RateUsDilog.SetActive (false);
 	}
 
@@ -60,17 +60,17 @@ public class RatingDialog : MonoBehaviour {
 		switch (btnTag) {
 		case "no" :
 			PlayerPrefs.SetInt(PREF_RATING_RESPONSE,RATING_RESPONSE_NO);
-			HideDilaog();
+			HideDialog();
 			SendMail();
 			break;
 		case "yes":
 			PlayerPrefs.SetInt(PREF_RATING_RESPONSE,RATING_RESPONSE_RATEUS);
 			Application.OpenURL(ConsoliAds.Instance.RateUsURL());
-			HideDilaog();
+			HideDialog();
 			break;
 		case "later":
 			PlayerPrefs.SetInt(PREF_RATING_RESPONSE,RATING_RESPONSE_LATER);
-			HideDilaog();
+			HideDialog();
 			break;
 		}
 	}

@@ -96,7 +96,7 @@ public class ChangeTexture : MonoBehaviour {
 	
 	}
 
-    public void RedTrye()
+    public void RedTyre()
     {
         // Changes one shared material, so every tyre using it turns red together.
         TyreMaterial.mainTexture = TyreRedTexture;

@@ -40,7 +40,7 @@ public class CheckDamage : MonoBehaviour {
 			damage = busScript.GetTires_Front_Left ();
 			if (damage > 0 && damage < 100) {
 				// Damaged part
-				Texture_script.RedTrye ();
+				Texture_script.RedTyre ();
 				isBroken = true;
 			} else {
 				Texture_script.GreenTyre ();
@@ -52,7 +52,7 @@ public class CheckDamage : MonoBehaviour {
 			damage = busScript.GetTires_Front_Right ();
 			if (damage > 0 && damage < 100) {
 				// Damaged part
-				Texture_script.RedTrye();
+				Texture_script.RedTyre();
 				isBroken = true;
 			} else {
 				Texture_script.GreenTyre ();
@@ -64,7 +64,7 @@ public class CheckDamage : MonoBehaviour {
 			damage = busScript.GetTires_Back_Right ();
 			if (damage > 0 && damage < 100) {
 				// Damaged part
-				Texture_script.RedTrye ();
+				Texture_script.RedTyre ();
 				isBroken = true;
 			} else {
 				Texture_script.GreenTyre ();
@@ -76,7 +76,7 @@ public class CheckDamage : MonoBehaviour {
 			damage = busScript.GetTires_Back_Left ();
 			if (damage > 0 && damage < 100) {
 				// Damaged part
-				Texture_script.RedTrye ();
+				Texture_script.RedTyre ();
 				isBroken = true;
 			} else {
 				Texture_script.GreenTyre ();

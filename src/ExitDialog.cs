@@ -25,9 +25,7 @@ public class ExitDialog : MonoBehaviour
 
     public void OnAdsButtonClick()
     {
-        string _url;
-        _url = adsArray[random]._url;
-        Application.OpenURL(_url);
+        Application.OpenURL(adsArray[random]._url);
         ConsoliAds.Instance.LogScreen(adsArray[random].BundleId);
     }
 }
